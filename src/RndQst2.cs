@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Picks one of four variants at random for this question slot. changeQuistion is the
+/// switch-question lifeline.
+/// </summary>
+public class RndQst2 : MonoBehaviour
+{
+    public GameObject[] ans;
+    private int rndmans;
+
+    void Start()
+    {
+        // The int overload of Random.Range excludes the maximum, so this yields 0 to 3.
+        rndmans = Random.Range(0, 4);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        ans[rndmans].gameObject.SetActive(true);
+    }
+    public void changeQuistion()
+    {
+        if (AllComponentScript.isAddoneChanege == false)
+        {
+            ans[rndmans].gameObject.SetActive(false);
+            AllComponentScript.isAddoneChanege = true;
+            // The replacement always comes from the other group. Indexes 0 to 2 yield only 3,
+            // because Range(3, 4) returns 3, and index 3 yields 0 or 1.
+            if (rndmans <= 2)
+            {
+                rndmans = Random.Range(3, 4);
+                ans[rndmans].gameObject.SetActive(true);
+            }
+            else
+            {
+                rndmans = Random.Range(0, 2);
+                ans[rndmans].gameObject.SetActive(true);
+            }
+        }
+    }
+}
