@@ -17,7 +17,7 @@ public static class Program
     public const float Step = 0.02f;
     static readonly string[] Letters = { "A", "B", "C", "D" };
     static Dictionary<GameObject, string> screen = new Dictionary<GameObject, string>();
-    static string scene;
+    static List<GameObject> scene;
 
     public static void Main()
     {
@@ -73,7 +73,8 @@ public static class Program
     /// <summary>Prints the objects shown and hidden since the last call, and those whose text, colour or sound changed.</summary>
     static void Print()
     {
-        if (scene != SceneManager.activeScene) Console.WriteLine($"scene {scene = SceneManager.activeScene}");
+        if (scene != PlayerLoop.objects) Console.WriteLine($"scene {SceneManager.activeScene}");
+        scene = PlayerLoop.objects;
         var now = PlayerLoop.objects.Where(o => o.activeInHierarchy).ToDictionary(o => o, Describe);
         foreach (var o in PlayerLoop.objects)
         {

@@ -107,7 +107,7 @@ public class AllComponentScript : MonoBehaviour
     }
     /// <summary>
     /// Awake runs before Start, so inr is filled from the score current at load. After a reload
-    /// that is the previous game's score until Start zeroes it.
+    /// that is the previous game's score until Start zeroes it and Update computes inr again.
     /// </summary>
     private void Awake()
     {
@@ -134,8 +134,9 @@ public class AllComponentScript : MonoBehaviour
         Debug.Log(PlayerPrefs.GetString("sc"));
         fiftyfiftyUsed();
         // Runs every frame, so the "his" string in PlayerPrefs always mirrors the prize for the
-        // saved "sc" level.
+        // saved "sc" level, and inr the prize for the current score.
         hiScorePanelEarning();
+        ScorePanelEarning();
         PlayerScore.text = inr;
         Showinglevel();
         WrongAnsShowPanel();
