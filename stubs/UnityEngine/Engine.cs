@@ -117,8 +117,9 @@ namespace UnityEngine
             foreach (var r in routines.ToList())
             {
                 bool ready = r.routine.Current is WaitUntil until ? until.predicate() : now + Epsilon >= r.due;
-                if (ready && routines.Remove(r))
+                if (ready)
                 {
+                    routines.Remove(r);
                     StartCoroutine(r.owner, r.routine);
                 }
             }
