@@ -39,6 +39,7 @@ public class JobTests
     static bool Playing(string sound) => GameObject.Find(sound).GetComponent<AudioSource>().isPlaying;
     static string Right => Text("Question").Substring(Text("Question").Length - 1);
     static string Wrong => Right == "A" ? "B" : "A";
+    static int AnswersShown => new[] { "A", "B", "C", "D" }.Count(Shown);
     static string Variant(int slot) => Enumerable.Range(1, 9).Select(v => $"Q{slot}V{v}").Single(Shown);
     int Count(string text) => output.ToString().Split(text).Length - 1;
 
@@ -208,11 +209,11 @@ public class JobTests
         Program.Tap("Play");
         var right = Right;
         Program.Tap("FiftyFifty");
-        Assert.Equal(2, new[] { "A", "B", "C", "D" }.Count(Shown));
+        Assert.Equal(2, AnswersShown);
         Assert.True(Shown(right) && Shown("FiftyFiftyUsed"));
         Answer(1);
         Program.Tap("FiftyFifty");
-        Assert.Equal(4, new[] { "A", "B", "C", "D" }.Count(Shown));
+        Assert.Equal(4, AnswersShown);
     }
 
     [Fact]
@@ -223,7 +224,7 @@ public class JobTests
         Program.Tap("Phone");
         Program.Tap("FiftyFifty");
         Assert.False(Shown("PhoneAFriend"));
-        Assert.Equal(4, new[] { "A", "B", "C", "D" }.Count(Shown));
+        Assert.Equal(4, AnswersShown);
         Load("MainMenu");
         Program.Tap("Play");
         Program.Tap("Phone");
