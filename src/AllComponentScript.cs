@@ -994,18 +994,20 @@ public class AllComponentScript : MonoBehaviour
         plNmPanel = false;
     }
     /// <summary>
-    /// Update calls this every frame, so Invoke can be scheduled on several frames before the 1.3 s
-    /// or 1.5 s delay ends and the called method clears the flag. Each of those calls runs.
+    /// Update calls this every frame, so the flag is cleared as the panel is scheduled and Invoke
+    /// runs once for each wrong answer or timeout.
     /// </summary>
     void WrongAnsShowPanel()
     {
 
         if (plNmPanel)
         {
+            plNmPanel = false;
             Invoke("showPlayerNamePanel", 1.3f);
         }
         else if (scNmPanel)
         {
+            scNmPanel = false;
             Invoke("showScorePanel", 1.5f);
         }
     }

@@ -276,6 +276,7 @@ public class JobTests
         Program.Wait(1.3f);
         Program.Type("Ann");
         Program.Tap("OK");
+        Assert.False(Shown("PlayerNamePanel"));
         Assert.Equal("1,000", Text("HighScoreInr"));
         Assert.Equal("Ann", Text("PlayerName"));
         PlayerPrefs.Save();
