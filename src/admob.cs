@@ -2,8 +2,8 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 
 /// <summary>
-/// Requests a bottom banner once the component starts. The ad unit ID must be set before real ads
-/// can load.
+/// Requests a bottom banner once the component starts and destroys it with the component. The ad
+/// unit ID must be set before real ads can load.
 /// </summary>
 public class admob: MonoBehaviour
 {
@@ -25,5 +25,9 @@ public class admob: MonoBehaviour
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
         AdRequest request = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);
+    }
+    public void OnDestroy()
+    {
+        bannerView.Destroy();
     }
 }

@@ -35,6 +35,8 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request) =>
             Console.WriteLine($"ad: banner {adUnitId} requested, size {size}, position {position}");
+
+        public void Destroy() => Console.WriteLine($"ad: banner {adUnitId} destroyed");
     }
 
     public class InterstitialAd

@@ -83,9 +83,14 @@ namespace UnityEngine
         /// <summary>Times this close count as equal, so that float frame steps land on a due time.</summary>
         const double Epsilon = 1e-5;
 
-        /// <summary>Drops the objects, coroutines and pending invokes of the scene on screen.</summary>
+        /// <summary>
+        /// Drops the objects, coroutines and pending invokes of the scene on screen, calling
+        /// OnDestroy on the scripts that were awoken.
+        /// </summary>
         internal static void Clear()
         {
+            foreach (var b in objects.SelectMany(o => o.Components.OfType<MonoBehaviour>()).Where(b => b.awoken))
+                Call(b, "OnDestroy");
             objects = new List<GameObject>();
             routines.Clear();
             invokes.Clear();
