@@ -37,31 +37,3 @@ public class NewBehaviourScript : MonoBehaviour
         Debug.Log(PlayerPrefs.GetString("name"));
     }
 }
-
-namespace GoogleMobileAds.Api
-{
-    public enum AdPosition
-    {
-        Top = 0,
-        Bottom = 1,
-        TopLeft = 2,
-        TopRight = 3,
-        BottomLeft = 4,
-        BottomRight = 5,
-        Center = 6,
-    }
-
-    public enum Gender
-    {
-        Unknown = 0,
-        Male = 1,
-        Female = 2,
-    }
-    public interface ICustomInAppPurchase
-    {
-        string ProductId { get; }
-
-        void RecordResolution(PurchaseResolutionType resolution);
-    }
-
-}
