@@ -171,7 +171,7 @@ public class AllComponentScript : MonoBehaviour
             // The timeout applies only through question 6. Past that, the block below hides the
             // countdown panel. Because IsGameStart stays true while countdown is negative, this
             // branch runs again every frame until something else clears it.
-            if (countdown < (float)0 && score <= 6)
+            if (countdown < 0 && score <= 6)
             {
                 WrongAnsers();
                 WrongAnsSound.Play();
@@ -662,7 +662,6 @@ public class AllComponentScript : MonoBehaviour
         if (score > PlayerPrefs.GetInt("sc"))
         {
             PlayerPrefs.SetInt("sc", score);
-            PlayerNamePanel.gameObject.SetActive(true);
             PlayerNamePanel.gameObject.SetActive(true);
         }
         else

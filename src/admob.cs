@@ -19,8 +19,7 @@ public class admob: MonoBehaviour
 
     private void RequestBanner()
     {
-        string adUnitId;
-            adUnitId = "YOUR_BANNER_AD_UNIT_ID";
+        string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
         AdRequest request = new AdRequest.Builder().Build();
