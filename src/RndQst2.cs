@@ -7,36 +7,36 @@ using UnityEngine;
 public class RndQst2 : MonoBehaviour
 {
     public GameObject[] ans;
-    private int rndmans;
+    private int randomans;
 
     void Start()
     {
         // The int overload of Random.Range excludes the maximum, so this yields 0 to 3.
-        rndmans = Random.Range(0, 4);
+        randomans = Random.Range(0, 4);
     }
 
     // Update is called once per frame
     void Update()
     {
-        ans[rndmans].gameObject.SetActive(true);
+        ans[randomans].gameObject.SetActive(true);
     }
     public void changeQuistion()
     {
         if (AllComponentScript.isAddoneChanege == false)
         {
-            ans[rndmans].gameObject.SetActive(false);
+            ans[randomans].gameObject.SetActive(false);
             AllComponentScript.isAddoneChanege = true;
             // The replacement always comes from the other group. Indexes 0 to 2 yield only 3,
             // because Range(3, 4) returns 3, and index 3 yields 0 or 1.
-            if (rndmans <= 2)
+            if (randomans <= 2)
             {
-                rndmans = Random.Range(3, 4);
-                ans[rndmans].gameObject.SetActive(true);
+                randomans = Random.Range(3, 4);
+                ans[randomans].gameObject.SetActive(true);
             }
             else
             {
-                rndmans = Random.Range(0, 2);
-                ans[rndmans].gameObject.SetActive(true);
+                randomans = Random.Range(0, 2);
+                ans[randomans].gameObject.SetActive(true);
             }
         }
     }
