@@ -32,7 +32,7 @@ public class AllComponentScript : MonoBehaviour
     public Text ring;
     public Text[] pfans;
     public static Text PlayerScore;
-    private int pf;
+    private int friendAnswer;
     private bool IsPhoneOfFrinedUsed;
     public GameObject phoneoffrined, PhnOfBackButton;
     public GameObject phoneoffriendused;
@@ -337,15 +337,15 @@ public class AllComponentScript : MonoBehaviour
         Invoke("pfa", 5.1f);
     }
     /// <summary>
-    /// Records the friend's answer as pf, 1 to 4, for pfa to display later. Like the poll, this
-    /// lifeline is single use and blocked while another lifeline is open.
+    /// Records the friend's answer, 1 to 4, in friendAnswer for pfa to display later. Like the
+    /// poll, this lifeline is single use and blocked while another lifeline is open.
     /// </summary>
     public void pfA()
     {
 
         if (!IsPhoneOfFrinedUsed && !addonsruning)
         {
-            pf = 1;
+            friendAnswer = 1;
             phoneoffrined.gameObject.SetActive(true);
             IsPhoneOfFrinedUsed = true;
             addonsruning = true;
@@ -364,7 +364,7 @@ public class AllComponentScript : MonoBehaviour
     {
         if (!IsPhoneOfFrinedUsed && !addonsruning)
         {
-            pf = 2;
+            friendAnswer = 2;
             phoneoffrined.gameObject.SetActive(true);
             IsPhoneOfFrinedUsed = true;
             addonsruning = true;
@@ -383,7 +383,7 @@ public class AllComponentScript : MonoBehaviour
     {
         if (!IsPhoneOfFrinedUsed && !addonsruning)
         {
-            pf = 3;
+            friendAnswer = 3;
             phoneoffrined.gameObject.SetActive(true);
             IsPhoneOfFrinedUsed = true;
             addonsruning = true;
@@ -402,7 +402,7 @@ public class AllComponentScript : MonoBehaviour
     {
         if (!IsPhoneOfFrinedUsed && !addonsruning)
         {
-            pf = 4;
+            friendAnswer = 4;
             phoneoffrined.gameObject.SetActive(true);
             IsPhoneOfFrinedUsed = true;
             addonsruning = true;
@@ -428,22 +428,22 @@ public class AllComponentScript : MonoBehaviour
     }
     void pfa()
     {
-        if (pf == 1)
+        if (friendAnswer == 1)
         {
             pfans[0].gameObject.SetActive(true);
             PhnOfBackButton.gameObject.SetActive(true);
         }
-        else if (pf == 2)
+        else if (friendAnswer == 2)
         {
             pfans[1].gameObject.SetActive(true);
             PhnOfBackButton.gameObject.SetActive(true);
         }
-        else if (pf == 3)
+        else if (friendAnswer == 3)
         {
             pfans[2].gameObject.SetActive(true);
             PhnOfBackButton.gameObject.SetActive(true);
         }
-        else if (pf == 4)
+        else if (friendAnswer == 4)
         {
             pfans[3].gameObject.SetActive(true);
             PhnOfBackButton.gameObject.SetActive(true);
