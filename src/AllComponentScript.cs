@@ -19,7 +19,7 @@ public class AllComponentScript : MonoBehaviour
     public float Speed;
     public GameObject[] adnsAnswer;
     public GameObject adienceObject;
-    private bool IsUseAudiencepols;
+    private bool IsAudiencePollUsed;
     /// <summary>
     /// Seconds per question. Each advance resets it to 46, so the display starts at 45 after the
     /// first frame's subtraction.
@@ -33,7 +33,7 @@ public class AllComponentScript : MonoBehaviour
     public Text[] pfans;
     public static Text PlayerScore;
     private int friendAnswer;
-    private bool IsPhoneOfFrinedUsed;
+    private bool IsPhoneOfFriendUsed;
     public GameObject phoneoffrined, PhnOfBackButton;
     public GameObject phoneoffriendused;
     public static bool addonsruning;
@@ -79,8 +79,8 @@ public class AllComponentScript : MonoBehaviour
     /// </summary>
     void Start()
     {
-        IsUseAudiencepols = false;
-        IsPhoneOfFrinedUsed = false;
+        IsAudiencePollUsed = false;
+        IsPhoneOfFriendUsed = false;
         Isfiftyfiftyused = false;
         isAddoneChanege = false;
         plNmPanel = false;
@@ -119,11 +119,11 @@ public class AllComponentScript : MonoBehaviour
         // Speed also sets the direction of the "Show Level" clip: 1 plays it forward and -1 plays
         // it in reverse. ShowingLevel flips it.
         anim["Show Level"].speed = Speed;
-        if (IsUseAudiencepols)
+        if (IsAudiencePollUsed)
         {
             aduienceUsed.gameObject.SetActive(true);
         }
-        if (IsPhoneOfFrinedUsed)
+        if (IsPhoneOfFriendUsed)
         {
             phoneoffriendused.gameObject.SetActive(true);
         }
@@ -192,11 +192,11 @@ public class AllComponentScript : MonoBehaviour
     /// </summary>
     public void adsnAnwer_A()
     {
-        if (!IsUseAudiencepols && !addonsruning)
+        if (!IsAudiencePollUsed && !addonsruning)
         {
             adienceObject.gameObject.SetActive(true);
             adnsAnswer[0].gameObject.SetActive(true);
-            IsUseAudiencepols = true;
+            IsAudiencePollUsed = true;
             addonsruning = true;
             IsGameStart = false;
             if (score <= 6)
@@ -211,11 +211,11 @@ public class AllComponentScript : MonoBehaviour
     }
     public void adsnAnwer_B()
     {
-        if (!IsUseAudiencepols && !addonsruning)
+        if (!IsAudiencePollUsed && !addonsruning)
         {
             adienceObject.gameObject.SetActive(true);
             adnsAnswer[1].gameObject.SetActive(true);
-            IsUseAudiencepols = true;
+            IsAudiencePollUsed = true;
             addonsruning = true;
             IsGameStart = false;
             if (score <= 6)
@@ -230,11 +230,11 @@ public class AllComponentScript : MonoBehaviour
     }
     public void adsnAnwer_C()
     {
-        if (!IsUseAudiencepols && !addonsruning)
+        if (!IsAudiencePollUsed && !addonsruning)
         {
             adienceObject.gameObject.SetActive(true);
             adnsAnswer[2].gameObject.SetActive(true);
-            IsUseAudiencepols = true;
+            IsAudiencePollUsed = true;
             addonsruning = true;
             IsGameStart = false;
             if (score <= 6)
@@ -250,11 +250,11 @@ public class AllComponentScript : MonoBehaviour
     }
     public void adsnAnwer_D()
     {
-        if (!IsUseAudiencepols && !addonsruning)
+        if (!IsAudiencePollUsed && !addonsruning)
         {
             adienceObject.gameObject.SetActive(true);
             adnsAnswer[3].gameObject.SetActive(true);
-            IsUseAudiencepols = true;
+            IsAudiencePollUsed = true;
             addonsruning = true;
             IsGameStart = false;
             if (score <= 6)
@@ -269,7 +269,7 @@ public class AllComponentScript : MonoBehaviour
     }
     /// <summary>
     /// Closes every poll graph and resumes the clock and the stage-appropriate music.
-    /// IsUseAudiencepols stays true, so the lifeline cannot be reopened.
+    /// IsAudiencePollUsed stays true, so the lifeline cannot be reopened.
     /// </summary>
     public void adienceBack()
     {
@@ -343,11 +343,11 @@ public class AllComponentScript : MonoBehaviour
     public void pfA()
     {
 
-        if (!IsPhoneOfFrinedUsed && !addonsruning)
+        if (!IsPhoneOfFriendUsed && !addonsruning)
         {
             friendAnswer = 1;
             phoneoffrined.gameObject.SetActive(true);
-            IsPhoneOfFrinedUsed = true;
+            IsPhoneOfFriendUsed = true;
             addonsruning = true;
             IsGameStart = false;
             if (score <= 6)
@@ -362,11 +362,11 @@ public class AllComponentScript : MonoBehaviour
     }
     public void pfB()
     {
-        if (!IsPhoneOfFrinedUsed && !addonsruning)
+        if (!IsPhoneOfFriendUsed && !addonsruning)
         {
             friendAnswer = 2;
             phoneoffrined.gameObject.SetActive(true);
-            IsPhoneOfFrinedUsed = true;
+            IsPhoneOfFriendUsed = true;
             addonsruning = true;
             IsGameStart = false;
             if (score <= 6)
@@ -381,11 +381,11 @@ public class AllComponentScript : MonoBehaviour
     }
     public void pfC()
     {
-        if (!IsPhoneOfFrinedUsed && !addonsruning)
+        if (!IsPhoneOfFriendUsed && !addonsruning)
         {
             friendAnswer = 3;
             phoneoffrined.gameObject.SetActive(true);
-            IsPhoneOfFrinedUsed = true;
+            IsPhoneOfFriendUsed = true;
             addonsruning = true;
             IsGameStart = false;
             if (score <= 6)
@@ -400,11 +400,11 @@ public class AllComponentScript : MonoBehaviour
     }
     public void pfD()
     {
-        if (!IsPhoneOfFrinedUsed && !addonsruning)
+        if (!IsPhoneOfFriendUsed && !addonsruning)
         {
             friendAnswer = 4;
             phoneoffrined.gameObject.SetActive(true);
-            IsPhoneOfFrinedUsed = true;
+            IsPhoneOfFriendUsed = true;
             addonsruning = true;
             IsGameStart = false;
             if (score <= 6)
