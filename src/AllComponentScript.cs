@@ -62,7 +62,7 @@ public class AllComponentScript : MonoBehaviour
     private string hinr;
     public static bool Isfiftyfiftyused;
     public GameObject AddOneChange;
-    public static bool isAddoneChanege;
+    public static bool isChangeQuestionUsed;
     private Vector2 pos;
     static int t;
     public GameObject QuitPnl;
@@ -82,7 +82,7 @@ public class AllComponentScript : MonoBehaviour
         IsAudiencePollUsed = false;
         IsPhoneOfFriendUsed = false;
         Isfiftyfiftyused = false;
-        isAddoneChanege = false;
+        isChangeQuestionUsed = false;
         plNmPanel = false;
         scNmPanel = false;
 
@@ -127,7 +127,7 @@ public class AllComponentScript : MonoBehaviour
         {
             phoneoffriendused.gameObject.SetActive(true);
         }
-        if (isAddoneChanege)
+        if (isChangeQuestionUsed)
         {
             AddOneChange.gameObject.SetActive(true);
         }

@@ -22,10 +22,10 @@ public class RndQst2 : MonoBehaviour
     }
     public void changeQuistion()
     {
-        if (AllComponentScript.isAddoneChanege == false)
+        if (AllComponentScript.isChangeQuestionUsed == false)
         {
             ans[randomans].gameObject.SetActive(false);
-            AllComponentScript.isAddoneChanege = true;
+            AllComponentScript.isChangeQuestionUsed = true;
             // The replacement always comes from the other group. Indexes 0 to 2 yield only 3,
             // because Range(3, 4) returns 3, and index 3 yields 0 or 1.
             if (randomans <= 2)

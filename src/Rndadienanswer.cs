@@ -23,10 +23,10 @@ public class Rndadienanswer : MonoBehaviour
     }
     public void changeQuistion()
     {
-        if (AllComponentScript.isAddoneChanege == false)
+        if (AllComponentScript.isChangeQuestionUsed == false)
         {
             answers[randomans].gameObject.SetActive(false);
-            AllComponentScript.isAddoneChanege = true;
+            AllComponentScript.isChangeQuestionUsed = true;
             // Indexes 0 to 4 are swapped for 5 to 8, and indexes 5 to 8 for 0 to 3, since the
             // upper bound is exclusive.
             if (randomans <= 4)
