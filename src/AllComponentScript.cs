@@ -72,7 +72,7 @@ public class AllComponentScript : MonoBehaviour
     /// Flags that WrongAnsers, a static method, raises because it cannot call Invoke. Update polls
     /// them through WrongAnsShowPanel.
     /// </summary>
-    static bool plNmPanel, scNmPanel;
+    static bool playerNamePanelPending, scorePanelPending;
     /// <summary>
     /// The lifeline and panel flags are static, so they survive a scene reload from Restart.
     /// Resetting them here gives each new game fresh lifelines.
@@ -83,8 +83,8 @@ public class AllComponentScript : MonoBehaviour
         IsPhoneOfFriendUsed = false;
         Isfiftyfiftyused = false;
         isChangeQuestionUsed = false;
-        plNmPanel = false;
-        scNmPanel = false;
+        playerNamePanelPending = false;
+        scorePanelPending = false;
 
         StartCoroutine("tr");
         boy[0].enabled = false;
@@ -708,7 +708,7 @@ public class AllComponentScript : MonoBehaviour
         if (score <= 1)
         {
             score = 0;
-            scNmPanel = true;
+            scorePanelPending = true;
         }
         else if (score >= 2 && score <= 6)
         {
@@ -716,11 +716,11 @@ public class AllComponentScript : MonoBehaviour
             if (score > PlayerPrefs.GetInt("sc"))
             {
                 PlayerPrefs.SetInt("sc", score);
-                plNmPanel = true;
+                playerNamePanelPending = true;
             }
             else
             {
-                scNmPanel = true;
+                scorePanelPending = true;
             }
         }
         else if (score >= 7)
@@ -729,11 +729,11 @@ public class AllComponentScript : MonoBehaviour
             if (score > PlayerPrefs.GetInt("sc"))
             {
                 PlayerPrefs.SetInt("sc", score);
-                plNmPanel = true;
+                playerNamePanelPending = true;
             }
             else
             {
-                scNmPanel = true;
+                scorePanelPending = true;
             }
         }
     }
@@ -984,13 +984,13 @@ public class AllComponentScript : MonoBehaviour
     void showScorePanel()
     {
         ScorePanel.gameObject.SetActive(true);
-        scNmPanel = false;
+        scorePanelPending = false;
         InterstialAds.GetComponent<AdmobInterstial>().ShowAds();
     }
     void showPlayerNamePanel()
     {
         PlayerNamePanel.gameObject.SetActive(true);
-        plNmPanel = false;
+        playerNamePanelPending = false;
     }
     /// <summary>
     /// Update calls this every frame, so the flag is cleared as the panel is scheduled and Invoke
@@ -999,14 +999,14 @@ public class AllComponentScript : MonoBehaviour
     void WrongAnsShowPanel()
     {
 
-        if (plNmPanel)
+        if (playerNamePanelPending)
         {
-            plNmPanel = false;
+            playerNamePanelPending = false;
             Invoke("showPlayerNamePanel", 1.3f);
         }
-        else if (scNmPanel)
+        else if (scorePanelPending)
         {
-            scNmPanel = false;
+            scorePanelPending = false;
             Invoke("showScorePanel", 1.5f);
         }
     }
