@@ -36,7 +36,7 @@ public class AllComponentScript : MonoBehaviour
     private bool IsPhoneOfFriendUsed;
     public GameObject phoneoffrined, PhnOfBackButton;
     public GameObject phoneoffriendused;
-    public static bool addonsruning;
+    public static bool addonsRunning;
     public GameObject[] Quistions;
     public static AudioSource CountDownSound, WrongAnsSound, RightAnsSound, SuspenceSound;
     public AudioSource CongratulatonSound;
@@ -90,7 +90,7 @@ public class AllComponentScript : MonoBehaviour
         boy[0].enabled = false;
         boy[1].enabled = false;
         PhnOfBackButton.gameObject.SetActive(false);
-        addonsruning = false;
+        addonsRunning = false;
         // These lookups by name need the objects to be active when the scene starts. Each panel is
         // hidden only after its reference is cached, because GameObject.Find cannot locate an
         // inactive object.
@@ -192,12 +192,12 @@ public class AllComponentScript : MonoBehaviour
     /// </summary>
     public void adsnAnwer_A()
     {
-        if (!IsAudiencePollUsed && !addonsruning)
+        if (!IsAudiencePollUsed && !addonsRunning)
         {
             adienceObject.gameObject.SetActive(true);
             adnsAnswer[0].gameObject.SetActive(true);
             IsAudiencePollUsed = true;
-            addonsruning = true;
+            addonsRunning = true;
             IsGameStart = false;
             if (score <= 6)
             {
@@ -211,12 +211,12 @@ public class AllComponentScript : MonoBehaviour
     }
     public void adsnAnwer_B()
     {
-        if (!IsAudiencePollUsed && !addonsruning)
+        if (!IsAudiencePollUsed && !addonsRunning)
         {
             adienceObject.gameObject.SetActive(true);
             adnsAnswer[1].gameObject.SetActive(true);
             IsAudiencePollUsed = true;
-            addonsruning = true;
+            addonsRunning = true;
             IsGameStart = false;
             if (score <= 6)
             {
@@ -230,12 +230,12 @@ public class AllComponentScript : MonoBehaviour
     }
     public void adsnAnwer_C()
     {
-        if (!IsAudiencePollUsed && !addonsruning)
+        if (!IsAudiencePollUsed && !addonsRunning)
         {
             adienceObject.gameObject.SetActive(true);
             adnsAnswer[2].gameObject.SetActive(true);
             IsAudiencePollUsed = true;
-            addonsruning = true;
+            addonsRunning = true;
             IsGameStart = false;
             if (score <= 6)
             {
@@ -250,12 +250,12 @@ public class AllComponentScript : MonoBehaviour
     }
     public void adsnAnwer_D()
     {
-        if (!IsAudiencePollUsed && !addonsruning)
+        if (!IsAudiencePollUsed && !addonsRunning)
         {
             adienceObject.gameObject.SetActive(true);
             adnsAnswer[3].gameObject.SetActive(true);
             IsAudiencePollUsed = true;
-            addonsruning = true;
+            addonsRunning = true;
             IsGameStart = false;
             if (score <= 6)
             {
@@ -278,7 +278,7 @@ public class AllComponentScript : MonoBehaviour
         adnsAnswer[2].gameObject.SetActive(false);
         adnsAnswer[3].gameObject.SetActive(false);
         adienceObject.gameObject.SetActive(false);
-        addonsruning = false;
+        addonsRunning = false;
         IsGameStart = true;
 
         if (score <= 6)
@@ -293,7 +293,7 @@ public class AllComponentScript : MonoBehaviour
     public void phonfrndBack()
     {
         phoneoffrined.gameObject.SetActive(false);
-        addonsruning = false;
+        addonsRunning = false;
         IsGameStart = true;
         if (score <= 6)
         {
@@ -343,12 +343,12 @@ public class AllComponentScript : MonoBehaviour
     public void pfA()
     {
 
-        if (!IsPhoneOfFriendUsed && !addonsruning)
+        if (!IsPhoneOfFriendUsed && !addonsRunning)
         {
             friendAnswer = 1;
             phoneoffrined.gameObject.SetActive(true);
             IsPhoneOfFriendUsed = true;
-            addonsruning = true;
+            addonsRunning = true;
             IsGameStart = false;
             if (score <= 6)
             {
@@ -362,12 +362,12 @@ public class AllComponentScript : MonoBehaviour
     }
     public void pfB()
     {
-        if (!IsPhoneOfFriendUsed && !addonsruning)
+        if (!IsPhoneOfFriendUsed && !addonsRunning)
         {
             friendAnswer = 2;
             phoneoffrined.gameObject.SetActive(true);
             IsPhoneOfFriendUsed = true;
-            addonsruning = true;
+            addonsRunning = true;
             IsGameStart = false;
             if (score <= 6)
             {
@@ -381,12 +381,12 @@ public class AllComponentScript : MonoBehaviour
     }
     public void pfC()
     {
-        if (!IsPhoneOfFriendUsed && !addonsruning)
+        if (!IsPhoneOfFriendUsed && !addonsRunning)
         {
             friendAnswer = 3;
             phoneoffrined.gameObject.SetActive(true);
             IsPhoneOfFriendUsed = true;
-            addonsruning = true;
+            addonsRunning = true;
             IsGameStart = false;
             if (score <= 6)
             {
@@ -400,12 +400,12 @@ public class AllComponentScript : MonoBehaviour
     }
     public void pfD()
     {
-        if (!IsPhoneOfFriendUsed && !addonsruning)
+        if (!IsPhoneOfFriendUsed && !addonsRunning)
         {
             friendAnswer = 4;
             phoneoffrined.gameObject.SetActive(true);
             IsPhoneOfFriendUsed = true;
-            addonsruning = true;
+            addonsRunning = true;
             IsGameStart = false;
             if (score <= 6)
             {

@@ -20,7 +20,7 @@ public class fiftyfifty : MonoBehaviour
     public void Wrongans()
     {
         // Single use per game, and refused while the audience or phone lifeline panel is open.
-        if (AllComponentScript.addonsruning == false && AllComponentScript.Isfiftyfiftyused == false)
+        if (AllComponentScript.addonsRunning == false && AllComponentScript.Isfiftyfiftyused == false)
         {
             WrongAnswers[0].gameObject.SetActive(false);
             WrongAnswers[1].gameObject.SetActive(false);
