@@ -169,8 +169,7 @@ public class AllComponentScript : MonoBehaviour
 
             Timing.text = string.Empty + (int)countdown;
             // The timeout applies only through question 6. Past that, the block below hides the
-            // countdown panel. Because IsGameStart stays true while countdown is negative, this
-            // branch runs again every frame until something else clears it.
+            // countdown panel. WrongAnsers clears IsGameStart, so this branch runs once.
             if (countdown < 0 && score <= 6)
             {
                 WrongAnsers();
